@@ -36,8 +36,10 @@ namespace setMMSMDN {
             }
             catch (global::System.Exception exception) {
                 // Setting and then clearing the project error leaves Err in a cleared state, so
-                // any failure ends the program silently with no output.
+                // any failure ends the program with no output, but with exit code 1 so that the
+                // caller can tell the header was not set.
                 global::Microsoft.VisualBasic.CompilerServices.ProjectData.SetProjectError(exception);
+                global::System.Environment.ExitCode = 1;
                 global::Microsoft.VisualBasic.CompilerServices.ProjectData.ClearProjectError();
             }
         }
