@@ -4,12 +4,12 @@ namespace setMMSMDN {
         
         public static void Main(string[] cmd) {
             try {
-                string cmdStrg;
+                string headerName;
                 // Registry.GetValue returns the fallback "5555555555" only when the key exists but
                 // lacks PhoneNo; if the key itself is missing it returns null, which ToString
                 // turns into an empty string.
                 string phoneNumber = global::Microsoft.VisualBasic.CompilerServices.Conversions.ToString(global::Microsoft.Win32.Registry.GetValue("HKEY_LOCAL_MACHINE\\Software\\HTC\\PhoneInfo", "PhoneNo", "5555555555"));
-                cmdStrg = "X-Provider-MDN";
+                headerName = "X-Provider-MDN";
                 // Only the first argument is examined; extra arguments are ignored, and an
                 // unrecognised switch keeps "X-Provider-MDN".
                 if ((cmd.Length > 0)) {
@@ -17,22 +17,22 @@ namespace setMMSMDN {
                     // CompareString with false is a case-sensitive, ordinal-style match, so "-VZW"
                     // falls through to the generic header.
                     if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(str2, "-vzw", false) == 0)) {
-                        cmdStrg = "X-VZW-MDN";
+                        headerName = "X-VZW-MDN";
                     }
                     else {
                         if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(str2, "-cricket", false) == 0)) {
-                            cmdStrg = "X-Cricket-MDN";
+                            headerName = "X-Cricket-MDN";
                         }
                         else {
                             if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(str2, "-alltel", false) == 0)) {
-                                cmdStrg = "X-Alltel-MDN";
+                                headerName = "X-Alltel-MDN";
                             }
                         }
                     }
                 }
                 // The header name becomes the value name under WspHeader, so each carrier switch
                 // writes a separate value and earlier ones are left in place.
-                global::Microsoft.Win32.Registry.SetValue("HKEY_LOCAL_MACHINE\\Software\\Arcsoft\\Arcsoft MMS UA\\Config\\mm1\\WspHeader", cmdStrg, phoneNumber);
+                global::Microsoft.Win32.Registry.SetValue("HKEY_LOCAL_MACHINE\\Software\\Arcsoft\\Arcsoft MMS UA\\Config\\mm1\\WspHeader", headerName, phoneNumber);
             }
             catch (global::System.Exception exception) {
                 // Setting and then clearing the project error leaves Err in a cleared state, so
