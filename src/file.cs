@@ -13,18 +13,18 @@ namespace setMMSMDN {
                 // Only the first argument is examined; extra arguments are ignored, and an
                 // unrecognised switch keeps "X-Provider-MDN".
                 if ((cmd.Length > 0)) {
-                    string str2 = cmd[0];
+                    string carrierSwitch = cmd[0];
                     // CompareString with false is a case-sensitive, ordinal-style match, so "-VZW"
                     // falls through to the generic header.
-                    if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(str2, "-vzw", false) == 0)) {
+                    if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(carrierSwitch, "-vzw", false) == 0)) {
                         headerName = "X-VZW-MDN";
                     }
                     else {
-                        if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(str2, "-cricket", false) == 0)) {
+                        if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(carrierSwitch, "-cricket", false) == 0)) {
                             headerName = "X-Cricket-MDN";
                         }
                         else {
-                            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(str2, "-alltel", false) == 0)) {
+                            if ((global::Microsoft.VisualBasic.CompilerServices.Operators.CompareString(carrierSwitch, "-alltel", false) == 0)) {
                                 headerName = "X-Alltel-MDN";
                             }
                         }
